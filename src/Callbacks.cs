@@ -1,0 +1,4 @@
+/// <summary>
+/// Parameterless completion callback.
+/// </summary>
+public delegate void Callback();

@@ -1,0 +1,10 @@
+/// <summary>
+/// The property a tween changes.
+/// </summary>
+public enum TRANSITION_TYPE
+{
+	POSITION,
+	ROTATION,
+	COLOR,
+	SCALE
+}
