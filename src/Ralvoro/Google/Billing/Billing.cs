@@ -6,7 +6,7 @@ namespace Ralvoro.Google.Billing
 	/// Reaches the Java billing side as Service does its service; the Java side answers
 	/// BillingListener by its object's name.
 	/// </summary>
-	public class Billing
+	public static class Billing
 	{
 		public static bool s_isInited;
 
