@@ -250,6 +250,7 @@ public class ButtonController : InputBase
 	public override bool OnTouchExit (Vector2 point)
 	{
 		focus = false;
+		InputManager.Instance.RemoveFocus(GetComponent <InputBase>());
 		ButtonUp ();
 		return true;
 	}

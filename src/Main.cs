@@ -153,6 +153,9 @@ public class main : MonoBehaviour
 	public void DestroyObjects() {
 		for(int i=0;i<countrows;i++)
 			for(int j=0;j<countcolumns;j++) {
+				// Release has destroyed them already when Init comes from the menu.
+				if(objects1[i,j]) Destroy(objects1[i,j].GetComponent<SpriteRenderer>().sprite);
+				if(objects2[i,j]) Destroy(objects2[i,j].GetComponent<SpriteRenderer>().sprite);
 				Destroy(objects1[i,j]);
 				Destroy(objects2[i,j]);
 			}

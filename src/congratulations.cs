@@ -106,7 +106,7 @@ public class congratulations : InputBase
         maxindex = 0;
         maxy = 0;
         minindex = 0;
-        miny = -100;
+        miny = 100;
         destroyed = false;
         // Confetti starts above the view, with x from -7.5 to 6 and y from 4 to 10.
         for (int i = 0; i < kilkconfetties; i++)
@@ -138,7 +138,7 @@ public class congratulations : InputBase
    private void Bubbles()
     {
         maxindex = 0;
-        maxy = 0;
+        maxy = -100;
         destroyed = false;
         // Bubbles start below the view, with y from -15 to -4.
         for (int i = 0; i < kilkbubbles; i++)
