@@ -90,7 +90,7 @@ public class InputManager : MonoBehaviour
 	{
 		Vector3 p = Camera.main.ScreenToWorldPoint(position);
 
-		RaycastHit2D hit = Physics2D.Raycast((Vector2)p, Vector2.zero, 20, touchInputMask);
+		RaycastHit2D hit = Physics2D.Raycast(p, Vector2.zero, 20, touchInputMask);
 		if (hit.collider != null)
 		{
 			GameObject touchedObject = hit.transform.gameObject;

@@ -218,7 +218,7 @@ public class main : MonoBehaviour
  	// Positions divide pixels by 100, so these are world units at 100 pixels per unit. The left
  	// grid starts left of zero and the right grid starts just past zero.
  	x0livo =  -vidstupvid0x - shirina / 100 + dx / 200f-0.19f;
- 	y0oboye = ((float)visota) / 100f / 2f - dy / 200f+0.4f;
+ 	y0oboye = visota / 100f / 2f - dy / 200f+0.4f;
  	x0pravo = vidstupvid0x + dx / 200;
 	
 		  
